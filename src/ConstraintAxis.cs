@@ -1,0 +1,9 @@
+using System;
+
+[Serializable]
+public enum ConstraintAxis : int
+{
+	X,
+	Y,
+	Z
+}

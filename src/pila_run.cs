@@ -1,0 +1,93 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class pila_run : MonoBehaviour
+{
+	public float speed;
+
+	public float max_timer;
+
+	public float timer;
+
+	private float tdt;
+
+	public bool up;
+
+	public bool right;
+
+	private Vector3 pos;
+
+	public Vector3 pos2;
+
+	public override void Start()
+	{
+		// A saw whose timer starts at max_timer resets to where it was placed. A saw started
+		// mid-cycle resets to pos2, so pos2 must be set for it.
+		if (timer == max_timer)
+		{
+			pos = transform.localPosition;
+		}
+		else
+		{
+			pos = pos2;
+		}
+	}
+
+	public override void Update()
+	{
+		tdt = Time.deltaTime;
+		timer -= tdt;
+		// right and up share one timer. Only the up motion snaps back to pos when the cycle
+		// resets.
+		if (right)
+		{
+			if (!(timer <= 0))
+			{
+				float num = transform.position.x + tdt * speed;
+				Vector3 vector = transform.position;
+				float num2 = (vector.x = num);
+				transform.position = vector;
+			}
+			else
+			{
+				float num3 = transform.position.x - tdt * speed;
+				Vector3 vector2 = transform.position;
+				float num4 = (vector2.x = num3);
+				transform.position = vector2;
+			}
+			if (!(timer >= 0f - max_timer))
+			{
+				timer = max_timer;
+			}
+		}
+		if (!up)
+		{
+			return;
+		}
+		// Moves up first, then down, the reverse of the key's bob.
+		if (!(timer <= 0))
+		{
+			float num5 = transform.position.y + tdt * speed;
+			Vector3 vector3 = transform.position;
+			float num6 = (vector3.y = num5);
+			transform.position = vector3;
+		}
+		else
+		{
+			float num7 = transform.position.y - tdt * speed;
+			Vector3 vector4 = transform.position;
+			float num8 = (vector4.y = num7);
+			transform.position = vector4;
+		}
+		if (!(timer >= 0f - max_timer))
+		{
+			timer = max_timer;
+			transform.localPosition = pos;
+		}
+	}
+
+	public override void Main()
+	{
+	}
+}
