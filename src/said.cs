@@ -41,15 +41,15 @@ public class said : MonoBehaviour
 			UnityEngine.GameObject[] speeches = { this.s1, this.s2, this.s3, this.s4, this.s5, this.s6, this.s7, this.s8 };
 			UnityEngine.GameObject speech = speeches[this.number - 1];
 			// The timer is set to 2.5 seconds only once per selection; the flag stays at 1 until
-			// the timer goes negative.
+			// the timer runs out.
 			if (this.tg == 0) {
 				this.timer = 2.5f;
 				this.tg = 1;
 			}
 			speech.transform.position = this.transform.position;
-			// After the timer drops below zero, the speech object moves to height 999 and the
+			// Once the timer runs out (reaches zero), the speech object moves to height 999 and the
 			// rotation is zeroed, ending the selection.
-			if (!(this.timer >= 0)) {
+			if (!(this.timer > 0)) {
 				UnityEngine.Vector3 away = speech.transform.position;
 				away.y = 999;
 				speech.transform.position = away;
