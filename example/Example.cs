@@ -100,11 +100,11 @@ public static class Example
 		GameObject fireplace = Make("fire", 15, 0);
 		fireplace.AddComponent<Collider>();
 		fire flames = fireplace.AddComponent<fire>();
-		GameObject[] parts = Enumerable.Range(1, 3).Select(i => Make("part" + i, 15, 0)).ToArray();
-		for (int i = 0; i < 3; i++) parts[i].AddComponent<ParticleEmitter>().emit = i < 2;
-		flames.part1 = parts[0];
-		flames.part2 = parts[1];
-		flames.part3 = parts[2];
+		for (int i = 1; i <= 3; i++) {
+			GameObject part = Make("part" + i, 15, 0);
+			part.AddComponent<ParticleEmitter>().emit = i < 3;
+			typeof(fire).GetField("part" + i).SetValue(flames, part);
+		}
 		GameObject rock = Make("rock", 15, 3);
 		rock.tag = "rock";
 		rock.AddComponent<Collider>();
