@@ -20,9 +20,9 @@ public class sel_level : MonoBehaviour {
 		// Clicks are ignored for the first 0.5 s after the scene starts, so a press still held
 		// from the previous screen does not select here.
 		if(timer < 0.5f) timer += Time.deltaTime;
-		else if(Input.GetMouseButton(0)) {
+		else if(Input.GetMouseButton(0) && guis.HitTest(Input.mousePosition) != null) {
 			// Only buttons whose alpha is exactly 0.55 count as level buttons.
-			if(guis.HitTest(Input.mousePosition).guiTexture.color.a == 0.55f) {
+			if(guis.HitTest(Input.mousePosition).guiTexture != null && guis.HitTest(Input.mousePosition).guiTexture.color.a == 0.55f) {
 				// Level "1" on the "cat" page opens "_cat_intro" instead of prefix plus name.
 				if(guis.HitTest(Input.mousePosition).name == "1" && prefix1 == "cat") {
 					guis.HitTest(Input.mousePosition).guiTexture.texture = select.guiTexture.texture;

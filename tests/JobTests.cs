@@ -1,4 +1,6 @@
 // One test a job, on the example's scenes; the stand-in is static, so they run one at a time in this class.
+using System;
+using System.IO;
 using UnityEngine;
 using Xunit;
 using static Example;
@@ -146,14 +148,21 @@ public class JobTests
 	}
 
 	[Fact]
-	public void PageIgnoresTapsInItsFirstHalfSecondAndTapsOnNothing()
+	public void PageIgnoresTapsInItsFirstHalfSecondAndTapsOnNothingOrOnText()
 	{
 		Engine.Load("SelectLevel_1");
 		Tap("2");
 		Assert.Equal("SelectLevel_1", Application.loadedLevelName);
+		new GameObject("label").AddComponent<GUIText>().transform.localScale = new Vector3(0.1f, 0.1f);
+		TextWriter stderr = Console.Error, errors = new StringWriter();
+		Console.SetError(errors);
 		Engine.Touch(new Vector3(0.7f, 0.7f));
 		Run(Step);
+		Engine.Touch(new Vector3(0, 0.05f));
+		Run(Step);
 		Engine.Release();
+		Console.SetError(stderr);
+		Assert.Equal("", errors.ToString());
 		Assert.Equal("SelectLevel_1", Application.loadedLevelName);
 		Tap("2");
 		Assert.Equal("cat2", Application.loadedLevelName);
