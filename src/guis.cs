@@ -69,12 +69,12 @@ public class guis : MonoBehaviour
 
 	private int trig;
 
-	public override void Start()
+	public virtual void Start()
 	{
 		rank = PlayerPrefs.GetInt(Application.loadedLevelName);
 	}
 
-	public override void Update()
+	public virtual void Update()
 	{
 		// The end panel sits at y 0 only on the finish screen; pause moves it to 2 and resume to
 		// 1, so adst counts time spent on the finish screen.
@@ -290,7 +290,7 @@ public class guis : MonoBehaviour
 		}
 	}
 
-	public override void Main()
+	public virtual void Main()
 	{
 		hero = GameObject.Find("hero");
 		joy = GameObject.Find("joy").guiTexture;

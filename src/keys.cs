@@ -34,13 +34,13 @@ public class keys : MonoBehaviour
 
 	private float y;
 
-	public override void Start()
+	public virtual void Start()
 	{
 		// Start height of the bob. The cycle snaps back here so per-frame drift never builds up.
 		y = transform.position.y;
 	}
 
-	public override void Update()
+	public virtual void Update()
 	{
 		tdt = Time.deltaTime;
 		timer -= tdt;
@@ -103,7 +103,7 @@ public class keys : MonoBehaviour
 		}
 	}
 
-	public override void Main()
+	public virtual void Main()
 	{
 		hero = GameObject.Find("hero");
 	}

@@ -20,7 +20,7 @@ public class pila_run : MonoBehaviour
 
 	public Vector3 pos2;
 
-	public override void Start()
+	public virtual void Start()
 	{
 		// A saw whose timer starts at max_timer resets to where it was placed. A saw started
 		// mid-cycle resets to pos2, so pos2 must be set for it.
@@ -34,7 +34,7 @@ public class pila_run : MonoBehaviour
 		}
 	}
 
-	public override void Update()
+	public virtual void Update()
 	{
 		tdt = Time.deltaTime;
 		timer -= tdt;
@@ -87,7 +87,7 @@ public class pila_run : MonoBehaviour
 		}
 	}
 
-	public override void Main()
+	public virtual void Main()
 	{
 	}
 }

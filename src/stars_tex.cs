@@ -15,15 +15,15 @@ public class stars_tex : MonoBehaviour
 
 	public Texture star3;
 
-	public override void Start()
+	public virtual void Start()
 	{
 	}
 
-	public override void Update()
+	public virtual void Update()
 	{
 	}
 
-	public override void Main()
+	public virtual void Main()
 	{
 	}
 }
