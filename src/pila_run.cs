@@ -39,7 +39,7 @@ public class pila_run : MonoBehaviour
 		tdt = Time.deltaTime;
 		timer -= tdt;
 		// right and up share one timer. Only the up motion snaps back to pos when the cycle
-		// resets.
+		// resets, so with both set the up block does the reset.
 		if (right)
 		{
 			if (!(timer <= 0))
@@ -56,7 +56,7 @@ public class pila_run : MonoBehaviour
 				float num4 = (vector2.x = num3);
 				transform.position = vector2;
 			}
-			if (!(timer >= 0f - max_timer))
+			if (!up && !(timer >= 0f - max_timer))
 			{
 				timer = max_timer;
 			}
