@@ -85,16 +85,14 @@ public class guis : MonoBehaviour
 		// The ads object shows at y 1 from 0.75 s to 1.75 s, then drops to -1.
 		if (!(adst <= 0.75f) && !(adst >= 1.75f))
 		{
-			int num = 1;
 			Vector3 vector = ads.transform.position;
-			float num2 = (vector.y = num);
+			vector.y = 1;
 			ads.transform.position = vector;
 		}
 		if (!(adst <= 1.75f))
 		{
-			int num3 = -1;
 			Vector3 vector2 = ads.transform.position;
-			float num4 = (vector2.y = num3);
+			vector2.y = -1;
 			ads.transform.position = vector2;
 		}
 		// trig 0 means the level is running. Time uses scaled deltaTime, so it stops while paused
@@ -126,17 +124,14 @@ public class guis : MonoBehaviour
 		// The level counts as finished when the hero's drag equals 10.
 		if (trig == 0 && hero.rigidbody.drag == 10)
 		{
-			int num5 = 0;
 			Color color = joy.color;
-			float num6 = (color.a = num5);
+			color.a = 0;
 			joy.color = color;
-			int num7 = 0;
 			Color color2 = joyc.color;
-			float num8 = (color2.a = num7);
+			color2.a = 0;
 			joyc.color = color2;
-			int num9 = 0;
 			Vector3 vector = end.transform.position;
-			float num10 = (vector.y = num9);
+			vector.y = 0;
 			end.transform.position = vector;
 			trig = 1;
 			// Ranks saved are 2, 3 and 4 for beating st1, st2 and st3. rank is read once in Start,
@@ -190,17 +185,15 @@ public class guis : MonoBehaviour
 				{
 					if (b_nl.HitTest(Input.mousePosition))
 					{
-						int num11 = -1;
 						Vector3 vector2 = end.transform.position;
-						float num12 = (vector2.y = num11);
+						vector2.y = -1;
 						end.transform.position = vector2;
 						Application.LoadLevel(next_level);
 					}
 					if (b_sl.HitTest(Input.mousePosition))
 					{
-						int num13 = -1;
 						Vector3 vector3 = end.transform.position;
-						float num14 = (vector3.y = num13);
+						vector3.y = -1;
 						end.transform.position = vector3;
 						if (bonus)
 						{
@@ -213,9 +206,8 @@ public class guis : MonoBehaviour
 					}
 					if (b_rl.HitTest(Input.mousePosition))
 					{
-						int num15 = -1;
 						Vector3 vector4 = end.transform.position;
-						float num16 = (vector4.y = num15);
+						vector4.y = -1;
 						end.transform.position = vector4;
 						Application.LoadLevel(Application.loadedLevel);
 					}
@@ -230,34 +222,28 @@ public class guis : MonoBehaviour
 		{
 			if (b_pause.HitTest(Input.mousePosition))
 			{
-				int num17 = 2;
 				Vector3 vector5 = end.transform.position;
-				float num18 = (vector5.y = num17);
+				vector5.y = 2;
 				end.transform.position = vector5;
 				Time.timeScale = 0f;
-				int num19 = 0;
 				Color color3 = joy.color;
-				float num20 = (color3.a = num19);
+				color3.a = 0;
 				joy.color = color3;
-				int num21 = 0;
 				Color color4 = joyc.color;
-				float num22 = (color4.a = num21);
+				color4.a = 0;
 				joyc.color = color4;
 			}
 			if (b_resume.HitTest(Input.mousePosition))
 			{
-				int num23 = 1;
 				Vector3 vector6 = end.transform.position;
-				float num24 = (vector6.y = num23);
+				vector6.y = 1;
 				end.transform.position = vector6;
 				Time.timeScale = 1f;
-				float num25 = 0.35f;
 				Color color5 = joy.color;
-				float num26 = (color5.a = num25);
+				color5.a = 0.35f;
 				joy.color = color5;
-				float num27 = 0.35f;
 				Color color6 = joyc.color;
-				float num28 = (color6.a = num27);
+				color6.a = 0.35f;
 				joyc.color = color6;
 			}
 			if (b_restart.HitTest(Input.mousePosition))
@@ -270,9 +256,8 @@ public class guis : MonoBehaviour
 			if (b_menu.HitTest(Input.mousePosition))
 			{
 				Time.timeScale = 1f;
-				int num29 = -1;
 				Vector3 vector7 = end.transform.position;
-				float num30 = (vector7.y = num29);
+				vector7.y = -1;
 				end.transform.position = vector7;
 				if (bonus)
 				{

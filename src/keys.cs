@@ -49,24 +49,21 @@ public class keys : MonoBehaviour
 		// the next 1 s.
 		if (!(timer <= 0))
 		{
-			float num = transform.position.y - tdt * speed;
 			Vector3 vector = transform.position;
-			float num2 = (vector.y = num);
+			vector.y -= tdt * speed;
 			transform.position = vector;
 		}
 		else
 		{
-			float num3 = transform.position.y + tdt * speed;
 			Vector3 vector2 = transform.position;
-			float num4 = (vector2.y = num3);
+			vector2.y += tdt * speed;
 			transform.position = vector2;
 		}
 		if (!(timer >= (0f - max_timer)))
 		{
 			timer = max_timer;
-			float num5 = y;
 			Vector3 vector3 = transform.position;
-			float num6 = (vector3.y = num5);
+			vector3.y = y;
 			transform.position = vector3;
 		}
 		// The key is picked up when the hero comes within 2 world units.

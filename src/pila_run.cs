@@ -44,16 +44,14 @@ public class pila_run : MonoBehaviour
 		{
 			if (!(timer <= 0))
 			{
-				float num = transform.position.x + tdt * speed;
 				Vector3 vector = transform.position;
-				float num2 = (vector.x = num);
+				vector.x += tdt * speed;
 				transform.position = vector;
 			}
 			else
 			{
-				float num3 = transform.position.x - tdt * speed;
 				Vector3 vector2 = transform.position;
-				float num4 = (vector2.x = num3);
+				vector2.x -= tdt * speed;
 				transform.position = vector2;
 			}
 			if (!up && !(timer >= 0f - max_timer))
@@ -68,16 +66,14 @@ public class pila_run : MonoBehaviour
 		// Moves up first, then down, the reverse of the key's bob.
 		if (!(timer <= 0))
 		{
-			float num5 = transform.position.y + tdt * speed;
 			Vector3 vector3 = transform.position;
-			float num6 = (vector3.y = num5);
+			vector3.y += tdt * speed;
 			transform.position = vector3;
 		}
 		else
 		{
-			float num7 = transform.position.y - tdt * speed;
 			Vector3 vector4 = transform.position;
-			float num8 = (vector4.y = num7);
+			vector4.y -= tdt * speed;
 			transform.position = vector4;
 		}
 		if (!(timer >= 0f - max_timer))
