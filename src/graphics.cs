@@ -9,13 +9,11 @@ public class graphics : MonoBehaviour {
 		// Low-CPU mode drops the menu's two particle effects here; other scenes are handled in the
 		// else branch.
 		if(Application.loadedLevelName == "main_menu") {
-			GameObject DustStorm = null;
-			DustStorm = GameObject.Find("Dust Storm");
-			GameObject SB = null;
-			SB = GameObject.Find("Soap Bubbles");
+			GameObject DustStorm = GameObject.Find("Dust Storm");
+			GameObject SoapBubbles = GameObject.Find("Soap Bubbles");
 			if(PlayerPrefs.GetInt("lowcpu") == 1) {
 				Destroy(DustStorm);
-				Destroy(SB);
+				Destroy(SoapBubbles);
 			}
 			// A "sounds" value of 1 means muted, matching the level select screen.
 			if(PlayerPrefs.GetInt("sounds") == 1) audio.Stop();
@@ -24,15 +22,12 @@ public class graphics : MonoBehaviour {
 			Destroy(hp_text);
 			if(PlayerPrefs.GetInt("lowcpu") == 1) {
 				GameObject[] listGO = FindObjectsOfType(typeof(GameObject)) as GameObject[];
-			
-				GameObject newgo;
 				foreach(GameObject go in listGO) {
 					if(go.name == "Sparks") Destroy(go);
 					if(go.name == "Smoke Trail") Destroy(go);
 					// Every "Cube" is swapped for a copy of rw at the same position.
 					if(go.name == "Cube") {
-						newgo = null;
-						newgo = (GameObject)Instantiate(rw, go.transform.position, rw.transform.rotation);
+						Instantiate(rw, go.transform.position, rw.transform.rotation);
 						Destroy(go);
 					}
 				}
