@@ -25,23 +25,20 @@ public class PlatformShuttle : MonoBehaviour {
 		// then x snaps to ResetX. With the defaults that is 0.05 units each way.
 		if(timer < -ResetTime) {
 			timer = ResetTime;
-			float newx = ResetX;
 			Vector3 pos = this.transform.position;
-			pos.x = newx;
+			pos.x = ResetX;
 			this.transform.position = pos;
 			}
 		
 		if(timer > 0 && timer < ResetTime) {
-			float tttdt = this.transform.position.x + (speed * Time.deltaTime * storona);
 			Vector3 pos1 = this.transform.position;
-			pos1.x = tttdt;
+			pos1.x += speed * Time.deltaTime * storona;
 			this.transform.position = pos1;
 			}
 		
 		if(timer < 0) {
-			float tttdt2 = this.transform.position.x - (speed * Time.deltaTime * storona);
 			Vector3 pos2 = this.transform.position;
-			pos2.x = tttdt2;
+			pos2.x -= speed * Time.deltaTime * storona;
 			this.transform.position = pos2;
 			}
 	}
