@@ -21,9 +21,8 @@ public class get_bonus : MonoBehaviour {
 			Vector3 imagePos = image_b.transform.position;
 			imagePos.y = y;
 			image_b.transform.position = imagePos;
-			int x = -100;
 			Vector3 bonusPos = this.transform.position;
-			bonusPos.x = x;
+			bonusPos.x = -100;
 			this.transform.position = bonusPos;
 		}
 		// Below y = 1 the image fades 0.2 alpha per second, from full to clear in 5 s.

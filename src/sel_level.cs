@@ -28,9 +28,8 @@ public class sel_level : MonoBehaviour {
 					guis.HitTest(Input.mousePosition).guiTexture.texture = select.guiTexture.texture;
 					// Sound plays when "sounds" is 0, which is also what an unset key reads as.
 					if(PlayerPrefs.GetInt("sounds") == 0) audio.Play();
-					int pos = 0;
 					Vector3 loadPos = load.transform.position;
-					loadPos.y = pos;
+					loadPos.y = 0;
 					load.transform.position = loadPos;
 					Application.LoadLevel("_cat_intro");
 				}
@@ -38,9 +37,8 @@ public class sel_level : MonoBehaviour {
 					guis.HitTest(Input.mousePosition).guiTexture.texture = select.guiTexture.texture;
 					names = guis.HitTest(Input.mousePosition).name;
 					if(PlayerPrefs.GetInt("sounds") == 0) audio.Play();
-					int pos1 = 0;
 					Vector3 loadPos1 = load.transform.position;
-					loadPos1.y = pos1;
+					loadPos1.y = 0;
 					load.transform.position = loadPos1;
 					// The scene name is the prefix plus the button name, e.g. "cat" and "3" give
 					// "cat3".
